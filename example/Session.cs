@@ -11,10 +11,11 @@ public class Session
 {
 	string scene;
 
-	public Session()
+	/// <summary>Starts the game on the named scene, title_1 as a player does.</summary>
+	public Session(string start = "title_1")
 	{
 		Scenes.Register();
-		EngineHost.Boot("title_1");
+		EngineHost.Boot(start);
 		Report();
 	}
 

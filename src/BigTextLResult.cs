@@ -78,7 +78,7 @@ public class BigTextLResult : MonoBehaviour {
 			if(SystemDataList.Popular1 - SystemContentsList.EnemyGet[SystemDataList.Story,0]>=0){
 				n[1] = ("" + SystemDataList.Popular1).PadLeft (3,' ')+"％";
 			}else if(SystemDataList.Popular1 - SystemContentsList.EnemyGet[SystemDataList.Story,0]<0){
-				n[1] = ("" + 0).PadLeft (3,' ')+"％";		
+				n[1] = ("" + SystemDataList.Popular1).PadLeft (3,' ')+"％";
 			}
 			n[2] = ("" + (SystemContentsList.EnemyGet[SystemDataList.Story,2]/2+SystemDataList.Popular1*5)).PadLeft (6,' ');
 			n[3] = ("" + SystemContentsList.EnemyGet[SystemDataList.Story,3]).PadLeft (6,' ');

@@ -183,7 +183,7 @@ public class EffectControllerBattle : MonoBehaviour {
 			// 10450 becomes 9999, while 1000 becomes 1100.
 			if (SystemDataList.Gate == 3 && Mathf.RoundToInt (CCB.PlayerAttackNow * 1.1f) <= 9999)
 				CCB.PlayerAttackNow = Mathf.RoundToInt (CCB.PlayerAttackNow * 1.1f);
-			if (SystemDataList.Gate == 3 && Mathf.RoundToInt (CCB.PlayerAttackNow * 1.1f) > 9999)
+			else if (SystemDataList.Gate == 3 && Mathf.RoundToInt (CCB.PlayerAttackNow * 1.1f) > 9999)
 				CCB.PlayerAttackNow = 9999;
 			// TotalTurns stops at 9999.
 			if (SystemDataList.TotalTurns + 1 <= 9999)
