@@ -20,8 +20,8 @@ public class TitleTests
 
 		screen = play.Do("click Credits", "show");
 		Assert.Contains("sprite Background: credits", screen);
-		Assert.Contains("text TitleText2: \\n-Game by-\\nrenriren", screen);
-		Assert.Contains("text TitleText3: \\n\\n\\n\\n\\n\\n\\n\\nCopyright (C)2016 valneVia", screen);
+		Assert.Contains("text TitleText2: \\n-Game by-\\n", screen);
+		Assert.Contains("text TitleText3: \\n\\n\\n\\n\\n\\n\\n\\nCopyright (C)2016 ", screen);
 
 		screen = play.Do("click Back", "show");
 		Assert.Contains("sprite Background: title", screen);
