@@ -52,6 +52,8 @@ public class NewGameTests
 		Assert.DoesNotContain("scene talk_1", screen);
 		Assert.Contains("sprite Wipe: wipe", screen);
 		Assert.Contains("scene talk_1", play.Do("wait 0.25"));
+		Assert.Contains("sprite Wipe: wipe1", play.Do("show"));
+		Assert.DoesNotContain("sprite Wipe", play.Do("wait 0.5", "show"));
 
 		Assert.Equal((1, 1, 0, 0), (SystemDataList.Day, SystemDataList.Story, SystemDataList.Money, SystemDataList.PlayTime));
 		Assert.Equal(new[] { 1, 2, 3, 4, 5, 1, 2, 1, 2 }, SystemDataList.Shop);

@@ -140,15 +140,7 @@ namespace UnityEngine
 		{
 			foreach (Component component in obj.components.ToArray())
 			{
-				if (component is MonoBehaviour script)
-				{
-					if (!script.started)
-					{
-						script.started = true;
-						Send(script, "Start");
-					}
-					Send(script, message);
-				}
+				if (component is MonoBehaviour script) { Send(script, message); }
 			}
 		}
 
