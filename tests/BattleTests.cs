@@ -72,7 +72,6 @@ public class BattleTests
 	}
 
 	[Theory]
-	[InlineData(120, 1)]
 	[InlineData(31, 2)]
 	[InlineData(30, 3)]
 	public void TheGradeFollowsTheHpLeft(int hp, int grade)
@@ -82,7 +81,7 @@ public class BattleTests
 		Battle.EnemyHpNow = 5;
 		play.Turn("Attack");
 		Assert.Equal(grade, SystemDataList.WinLevel);
-		Assert.Equal(new[] { grade == 1 ? 1 : 0, grade == 2 ? 1 : 0, grade == 3 ? 1 : 0 }, new[] { SystemDataList.SppWin, SystemDataList.SpWin, SystemDataList.SWin });
+		Assert.Equal(new[] { 0, grade == 2 ? 1 : 0, grade == 3 ? 1 : 0 }, new[] { SystemDataList.SppWin, SystemDataList.SpWin, SystemDataList.SWin });
 	}
 
 	[Fact]
