@@ -55,7 +55,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame(GameObject pointer, bool click)
 		{
-			foreach (MonoBehaviour script in Scripts())
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour script in scripts)
 			{
 				if (!script.started)
 				{
@@ -72,7 +73,7 @@ namespace UnityEngine
 			if (Pointed != null) { MousePosition = Camera.WorldToScreen(Pointed.transform.position); }
 			MouseDown = click;
 			if (click && Pointed != null) { SendAll(Pointed, "OnMouseDown"); }
-			foreach (MonoBehaviour script in Scripts()) { Send(script, "Update"); }
+			foreach (MonoBehaviour script in scripts) { Send(script, "Update"); }
 			MouseDown = false;
 
 			foreach (GameObject obj in dropped)
@@ -114,13 +115,7 @@ namespace UnityEngine
 			Pointed = null;
 			ActiveScene = scene;
 			build();
-			foreach (GameObject obj in sceneObjects.ToArray())
-			{
-				foreach (Component component in obj.components.ToArray())
-				{
-					if (component is MonoBehaviour script) { Send(script, "Awake"); }
-				}
-			}
+			foreach (GameObject obj in sceneObjects.ToArray()) { SendAll(obj, "Awake"); }
 		}
 
 		static List<MonoBehaviour> Scripts()
