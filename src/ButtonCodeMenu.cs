@@ -464,15 +464,15 @@ public class ButtonCodeMenu : MonoBehaviour {
 
 		// Opening the shop or equip screen clears its new flag. Opening training sets the flag to
 		// 2, not 0.
-		if(myid == 1){
+		if(myid == 1 && ControllerCodeMenu.selected == 1000){
 			SystemDataList.ShopIsNew = 0;
 		}
 		
-		if(myid == 2){
+		if(myid == 2 && ControllerCodeMenu.selected == 2000){
 			SystemDataList.EquipIsNew = 0;
 		}
 
-		if(myid == 5){
+		if(myid == 5 && ControllerCodeMenu.selected == 5000){
 			SystemDataList.TrainIsNew = 2;
 		}
 

@@ -109,7 +109,7 @@ public class OriFontController : MonoBehaviour
         // ones. For example, 3725 s gives 0 1 0 2 0 5.
         if (SceneManager.GetActiveScene().name == "title_1"){//総操縦時間数字
 			if (fontid == 4100000)
-			{number = (PlayerPrefs.GetInt("PlayTime1")+PlayerPrefs.GetInt("PlayTime2")+PlayerPrefs.GetInt("PlayTime3")) / 36000;}
+			{number = (PlayerPrefs.GetInt("PlayTime1")+PlayerPrefs.GetInt("PlayTime2")+PlayerPrefs.GetInt("PlayTime3")) % 360000 / 36000;}
 			if (fontid == 4010000)
 			{number = (PlayerPrefs.GetInt("PlayTime1")+PlayerPrefs.GetInt("PlayTime2")+PlayerPrefs.GetInt("PlayTime3")) % 36000 / 3600;}
 			if (fontid == 4001000)
@@ -124,9 +124,9 @@ public class OriFontController : MonoBehaviour
 		else
 			{
 			// Elsewhere the current session's PlayTime is shown in the same format. 36000 s is 10
-			// h, so a total of 100 h or more gives a tens-of-hours number above 9.
+			// h; like the other places, the tens of hours are taken mod 10, so 100 h shows as 00.
 			if (fontid == 4100000)
-			{number = SystemDataList.PlayTime / 36000;}
+			{number = SystemDataList.PlayTime % 360000 / 36000;}
 			if (fontid == 4010000)
 			{number = SystemDataList.PlayTime % 36000 / 3600;}
 			if (fontid == 4001000)

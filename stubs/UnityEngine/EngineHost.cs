@@ -58,9 +58,9 @@ namespace UnityEngine
 			List<MonoBehaviour> scripts = Scripts();
 			foreach (MonoBehaviour script in scripts)
 			{
-				if (!script.started)
+				if (!script.startSent)
 				{
-					script.started = true;
+					script.startSent = true;
 					Send(script, "Start");
 				}
 			}

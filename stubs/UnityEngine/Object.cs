@@ -35,7 +35,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool started;
+		internal bool startSent;
 	}
 
 	public class Transform : Component
