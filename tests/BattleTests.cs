@@ -49,13 +49,12 @@ public class BattleTests
 		play.Turn("Curse");
 		play.Turn("Charge");
 		Assert.Equal((120, 125), (Battle.PlayerHpNow, Battle.PlayerAttackNow));
-		printed = play.Do("click Attack", "wait 0.5");
-		for (int i = 0; i < 10 && !printed.Contains("勝利した！"); i++) { printed += play.Do("click Next", "wait 0.5", "show"); }
+		printed = play.Turn("Attack");
 		Assert.Contains("text InfoText: こんにゃくブタに 125 の壊滅的なダメージ！", printed);
 		Assert.Contains("text InfoText: こんにゃくブタを 撃破！", printed);
 		Assert.Contains("sprite Font45: grade1", printed);
 		Assert.Contains("audio Music: battle1 volume 1", printed);
-		Assert.Contains("scene result_1", play.Do("click Next", "wait 1"));
+		Assert.Contains("scene result_1", printed);
 		Assert.Equal((1, 1, 1), (SystemDataList.WinorLose, SystemDataList.WinLevel, SystemDataList.SppWin));
 	}
 
@@ -90,8 +89,7 @@ public class BattleTests
 		using Play play = Fight(2);
 		play.Turn("Attack");
 		Battle.PlayerHpNow = 30;
-		string printed = play.Do("click Attack", "wait 0.5");
-		for (int i = 0; i < 12 && !printed.Contains("scene result_1"); i++) { printed += play.Do("click Next", "wait 0.5", "show"); }
+		string printed = play.Turn("Attack");
 		Assert.Contains("text InfoText: アキラは 力尽きた……！", printed);
 		Assert.Contains("text InfoText: 敗北した……！", printed);
 		Assert.Contains("audio Music: battle2 volume 1", printed);
@@ -158,8 +156,7 @@ public class BattleTests
 	{
 		using Play play = Fight(2);
 		Battle.BattleTime = 23;
-		string printed = play.Do("click Charge", "wait 0.5");
-		for (int i = 0; i < 12 && !printed.Contains("scene result_1"); i++) { printed += play.Do("click Next", "wait 0.5", "show"); }
+		string printed = play.Turn("Charge");
 		Assert.Contains("text InfoText: アキラは 眠気が限界になってしまった……！", printed);
 		Assert.Contains("scene result_1", printed);
 		Assert.Equal(4, SystemDataList.WinorLose);

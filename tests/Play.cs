@@ -40,11 +40,14 @@ public sealed class Play : IDisposable
 
 	public static ControllerCodeBattle Battle => GameObject.Find("BattleController")?.GetComponent<ControllerCodeBattle>();
 
-	/// <summary>Clicks the button, then Next after each line, until the command buttons show again or the battle ends.</summary>
+	/// <summary>
+	/// Clicks the button, then Next after each line, until the command buttons show again or the
+	/// battle ends; returns what it printed, the screen after each line included.
+	/// </summary>
 	public string Turn(string button)
 	{
 		string printed = Do("click " + button, "wait 0.5");
-		for (int i = 0; i < 40 && Battle != null && Battle.phase != 0; i++) { printed += Do("click Next", "wait 0.5"); }
+		for (int i = 0; i < 40 && Battle != null && Battle.phase != 0; i++) { printed += Do("click Next", "wait 0.5", "show"); }
 		return printed;
 	}
 
