@@ -19,8 +19,6 @@ using UnityEngine.UI;
 		private string soubiguide3;
 		private string soubiguide4;
 
-		private string num4;
-
 		/// <summary>
 		/// Assumes an object named "MenuController" exists when the scene starts; otherwise Update
 		/// throws on every frame.
@@ -69,7 +67,7 @@ using UnityEngine.UI;
 			}
 
 			if(SystemDataList.BuddyGet[SystemDataList.Buddy2] == 1 && SystemDataList.Buddy2 != 0) {
-				soubiwaku2=SystemContentsList.BuddyList[SystemDataList.Buddy2].PadRight(28,' ');;
+				soubiwaku2=SystemContentsList.BuddyList[SystemDataList.Buddy2].PadRight(28,' ');
 				soubiguide2=SystemContentsList.BuddyGuide[SystemDataList.Buddy2];
 			}else if(SystemDataList.Buddy2 == 0) {
 				soubiwaku2="使わない";
@@ -79,7 +77,7 @@ using UnityEngine.UI;
 
 
 			if(SystemDataList.GateGet[SystemDataList.Gate] == 1 && SystemDataList.Gate != 0) {
-				soubiwaku3=SystemContentsList.GateList[SystemDataList.Gate].PadRight(28,' '); ;
+				soubiwaku3=SystemContentsList.GateList[SystemDataList.Gate].PadRight(28,' ');
 				soubiguide3=SystemContentsList.GateGuide[SystemDataList.Gate];
 			}else if(SystemDataList.Gate == 0) {
 				soubiwaku3="使わない";
@@ -87,7 +85,7 @@ using UnityEngine.UI;
 			}
 
 			if(SystemDataList.WeaponGet[SystemDataList.Weapon] == 1 && SystemDataList.Weapon != 0) {
-				soubiwaku4=SystemContentsList.WeaponList[SystemDataList.Weapon].PadRight(28,' '); ;
+				soubiwaku4=SystemContentsList.WeaponList[SystemDataList.Weapon].PadRight(28,' ');
 				soubiguide4=SystemContentsList.WeaponGuide[SystemDataList.Weapon];
 			}else if(SystemDataList.Weapon == 0) {
 				soubiwaku4="使わない";
@@ -114,34 +112,34 @@ using UnityEngine.UI;
 			pAt=pAt.PadLeft(4,' ');
 			string pCh = string.Empty+SystemDataList.PlayerChargeBase;
 			pCh=pCh.PadLeft(4,' ');
-			string wrs = string.Empty+SystemDataList.SppWin;
-			wrs=wrs.PadLeft(4,' ');
-			string wrsp = string.Empty+SystemDataList.SpWin;
-			wrsp=wrsp.PadLeft(4,' ');
-			string wrt = string.Empty+SystemDataList.SWin;
-			wrt=wrt.PadLeft(4,' ');
+			string sppWin = string.Empty+SystemDataList.SppWin;
+			sppWin=sppWin.PadLeft(4,' ');
+			string spWin = string.Empty+SystemDataList.SpWin;
+			spWin=spWin.PadLeft(4,' ');
+			string sWin = string.Empty+SystemDataList.SWin;
+			sWin=sWin.PadLeft(4,' ');
 			// Losses are derived rather than stored, on the assumption that each completed day has
 			// exactly one result: for example, day 11 with 2, 3 and 4 wins of each kind gives 10 -
 			// 9 = 1 loss.
 			string loss = string.Empty+ (SystemDataList.Day-1 -SystemDataList.SppWin- SystemDataList.SpWin-SystemDataList.SWin);
 			loss=loss.PadLeft(4,' ');
-			string tt = string.Empty+SystemDataList.TotalTurns;
-			tt=tt.PadLeft(4,' ');
+			string turns = string.Empty+SystemDataList.TotalTurns;
+			turns=turns.PadLeft(4,' ');
 			string trains = string.Empty+ SystemDataList.TotalTrains;
 			trains=trains.PadLeft(4,' ');
 				
 			if (ControllerCodeMenu.selected >=3000 && ControllerCodeMenu.selected <4000) {
-				GetComponent<Text> ().text = "\n\n\n\n\n                          " + pStr_day + "日                        " + wrs + "回                          " + pHp + "\n                          " + pStr_story + "話                        " + wrsp + "回                          " + pAt + "\n                          " + pStr_popular1 + "％                        " + wrt + "回                        " + pCh + "％"+ "\n                           " + tt+ "                        " + loss+ "回                        " + trains+ "回"+ "\n                                                                                       " + "\n                                                                                       ";
+				GetComponent<Text> ().text = "\n\n\n\n\n                          " + pStr_day + "日                        " + sppWin + "回                          " + pHp + "\n                          " + pStr_story + "話                        " + spWin + "回                          " + pAt + "\n                          " + pStr_popular1 + "％                        " + sWin + "回                        " + pCh + "％"+ "\n                           " + turns+ "                        " + loss+ "回                        " + trains+ "回"+ "\n                                                                                       " + "\n                                                                                       ";
 			}
 				
-			string mWalksStrx = SystemContentsList.Negai1List [SystemDataList.Negai1];
-			string mFairiesStrx = SystemContentsList.Negai2List [SystemDataList.Negai2];
-			string mSweetsStrx = SystemContentsList.Negai3List [SystemDataList.Negai3];
-			string mXmasEveStrx = SystemContentsList.Negai4List [SystemDataList.Negai4];
-			string mGhostsStrx = SystemContentsList.Negai5List [SystemDataList.Negai5];
+			string negai1 = SystemContentsList.Negai1List [SystemDataList.Negai1];
+			string negai2 = SystemContentsList.Negai2List [SystemDataList.Negai2];
+			string negai3 = SystemContentsList.Negai3List [SystemDataList.Negai3];
+			string negai4 = SystemContentsList.Negai4List [SystemDataList.Negai4];
+			string negai5 = SystemContentsList.Negai5List [SystemDataList.Negai5];
 
 			if (ControllerCodeMenu.selected >=4000 && ControllerCodeMenu.selected <5000) {
-				GetComponent<Text> ().text = "\n\n\n\n     " + mWalksStrx + "\n     " + mFairiesStrx + "\n     " + mSweetsStrx + "\n     " + mXmasEveStrx + "\n     " + mGhostsStrx;
+				GetComponent<Text> ().text = "\n\n\n\n     " + negai1 + "\n     " + negai2 + "\n     " + negai3 + "\n     " + negai4 + "\n     " + negai5;
 
 			}
 
