@@ -46,27 +46,27 @@ public class InfoTextCodeMenuSub : MonoBehaviour {
 		}
 		// Each divine value is padded to four characters so the six numbers stay aligned under
 		// fixed spacing, e.g. 42 becomes "  42".
-		string my =(string)""+SystemDataList.Divine1;
-		my = my.PadLeft(4,' ');
-		string st =(string)""+SystemDataList.Divine2;
-		st = st.PadLeft(4,' ');
-		string su =(string)""+SystemDataList.Divine3;
-		su = su.PadLeft(4,' ');
-		string mz =(string)""+SystemDataList.Divine4;
-		mz = mz.PadLeft(4,' ');
+		string divine1 =""+SystemDataList.Divine1;
+		divine1 = divine1.PadLeft(4,' ');
+		string divine2 =""+SystemDataList.Divine2;
+		divine2 = divine2.PadLeft(4,' ');
+		string divine3 =""+SystemDataList.Divine3;
+		divine3 = divine3.PadLeft(4,' ');
+		string divine4 =""+SystemDataList.Divine4;
+		divine4 = divine4.PadLeft(4,' ');
 
 
 
 
-		string my2 =(string)""+SystemDataList.Divine5;
-		my2 = my2.PadLeft(4,' ');
-		string su2 =(string)""+SystemDataList.Divine6;
-		su2 = su2.PadLeft(4,' ');
+		string divine5 =""+SystemDataList.Divine5;
+		divine5 = divine5.PadLeft(4,' ');
+		string divine6 =""+SystemDataList.Divine6;
+		divine6 = divine6.PadLeft(4,' ');
 
 
 		// Every prayer entry from 4000 to 4999 shows the same row of divine values.
 		if(ControllerCodeMenu.selected>=4000 && ControllerCodeMenu.selected<5000){
-			GetComponent<Text>().text="              "+my+"      "+st+"      "+su+"      "+mz+"      "+my2+"      "+su2;
+			GetComponent<Text>().text="              "+divine1+"      "+divine2+"      "+divine3+"      "+divine4+"      "+divine5+"      "+divine6;
 			
 		}
 		if(ControllerCodeMenu.selected==5000){
