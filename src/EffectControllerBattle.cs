@@ -316,7 +316,7 @@ public class EffectControllerBattle : MonoBehaviour {
 		// Attack after charge: attack + round(attack * (charge - 100)%). E.g. attack 200 and
 		// charge 150 give 200 + 100 = 300, and charge 100 leaves it unchanged. This is worked out
 		// every frame before the 1012 block uses it.
-		int PAC = ControllerCodeBattle.PlayerAttackNow + Mathf.RoundToInt (ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100f) * 0.01f));
+		int playerChargedAttack = ControllerCodeBattle.PlayerAttackNow + Mathf.RoundToInt (ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100f) * 0.01f));
 
 		if (effectid == 1 && ControllerCodeBattle.eventid == 1012 && ControllerCodeBattle.calced == 3) {
 			SpriteRenderer.sprite = pictures[number + 16];
@@ -336,9 +336,9 @@ public class EffectControllerBattle : MonoBehaviour {
 
 				// The charged value is applied only if it stays at or under 9998. Otherwise attack
 				// is set to 9999.
-				if (PAC <= 9998)
+				if (playerChargedAttack <= 9998)
 					ControllerCodeBattle.PlayerAttackNow += Mathf.RoundToInt (ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100f) * 0.01f));
-				else if (PAC >= 9999)
+				else if (playerChargedAttack >= 9999)
 					ControllerCodeBattle.PlayerAttackNow = 9999;
 
 				ControllerCodeBattle.calced = 1;
@@ -463,7 +463,7 @@ public class EffectControllerBattle : MonoBehaviour {
 		}
 
 		// Enemy charged attack, using the same formula as the player's value above.
-		int EAC = ControllerCodeBattle.EnemyAttackNow + Mathf.RoundToInt (ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100f) * 0.01f));
+		int enemyChargedAttack = ControllerCodeBattle.EnemyAttackNow + Mathf.RoundToInt (ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100f) * 0.01f));
 
 		if (effectid == 2 && ControllerCodeBattle.eventid == 2012 && ControllerCodeBattle.calced == 3) {
 			SpriteRenderer.sprite = pictures[number + 16];
@@ -481,9 +481,9 @@ public class EffectControllerBattle : MonoBehaviour {
 				timeElapsed = 0;
 				SpriteRenderer.color = new Color (255f, 255f, 255f, 0f);
 
-				if (EAC <= 9998)
+				if (enemyChargedAttack <= 9998)
 					ControllerCodeBattle.EnemyAttackNow += Mathf.RoundToInt (ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100f) * 0.01f));
-				else if (EAC >= 9999)
+				else if (enemyChargedAttack >= 9999)
 					ControllerCodeBattle.EnemyAttackNow = 9999;
 
 				ControllerCodeBattle.calced = 1;

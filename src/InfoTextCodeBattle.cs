@@ -27,12 +27,6 @@ public class InfoTextCodeBattle : MonoBehaviour {
 		// 平常状態（-１）の時は、空文字を表示
 		if(ControllerCodeBattle.phase == -1){this.GetComponent<Text>().text = string.Empty;}
 
-		// 体力の1/4を四捨五入
-		int hp4 = Mathf.RoundToInt(ControllerCodeBattle.PlayerHpBase * 0.25f);
-
-		// 体力の1/4を四捨五入（相手）
-		int hp4en = Mathf.RoundToInt(ControllerCodeBattle.EnemyHpBase * 0.25f);
-
 		// 警告文を表示する
 		if (ControllerCodeBattle.selected == 0 && ControllerCodeBattle.phase == 0 && ControllerCodeBattle.PlayerHpNow <= ControllerCodeBattle.EnemyAttackNow && ControllerCodeBattle.EnemyHpNow <= ControllerCodeBattle.PlayerAttackNow) {
 
@@ -295,14 +289,14 @@ public class InfoTextCodeBattle : MonoBehaviour {
         //******************************************************************************************
 
         // 波動解放上昇値計算（チャージ分上積み）
-        int TEST;
+        int chargedAttack;
         // This is the attack value after the charge multiplier. PlayerChargeNow is in percent, so
-        // with attack 400 and charge 150 the gain is round(400 * 0.5) = 200, and TEST is 600. The
-        // three branches below compare TEST with the 9999 cap.
-        TEST = ControllerCodeBattle.PlayerAttackNow + Mathf.RoundToInt(ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100) * 0.01f));
+        // with attack 400 and charge 150 the gain is round(400 * 0.5) = 200, and chargedAttack is
+        // 600. The three branches below compare chargedAttack with the 9999 cap.
+        chargedAttack = ControllerCodeBattle.PlayerAttackNow + Mathf.RoundToInt(ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100) * 0.01f));
 
         // プレイヤーの波動を上げるが上限に達してないとき
-        if (ControllerCodeBattle.eventid == 1012 && ControllerCodeBattle.calced == 2 && TEST <= 9998)
+        if (ControllerCodeBattle.eventid == 1012 && ControllerCodeBattle.calced == 2 && chargedAttack <= 9998)
         {
             // 「アキラの波動がn上昇！」
             word = "アキラの波動が " + Mathf.RoundToInt(ControllerCodeBattle.PlayerAttackNow * ((ControllerCodeBattle.PlayerChargeNow - 100) * 0.01f)) + " 上昇！";
@@ -310,7 +304,7 @@ public class InfoTextCodeBattle : MonoBehaviour {
         }
 
         // プレイヤーの波動を上げると上限を超えるとき
-        if (ControllerCodeBattle.eventid == 1012 && ControllerCodeBattle.calced == 2 && TEST >= 9999 && ControllerCodeBattle.PlayerAttackNow < 9999)
+        if (ControllerCodeBattle.eventid == 1012 && ControllerCodeBattle.calced == 2 && chargedAttack >= 9999 && ControllerCodeBattle.PlayerAttackNow < 9999)
         {
             // 「アキラの波動が（ここまで無理矢理あげる数）上昇！」
             word = "アキラの波動が " + (9999 - ControllerCodeBattle.PlayerAttackNow) + " 上昇！";
@@ -441,10 +435,10 @@ public class InfoTextCodeBattle : MonoBehaviour {
         //******************************************************************************************
 
         // 敵の波動解放上昇値計算（チャージ分上積み）
-        TEST = ControllerCodeBattle.EnemyAttackNow + Mathf.RoundToInt(ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100) * 0.01f));
+        chargedAttack = ControllerCodeBattle.EnemyAttackNow + Mathf.RoundToInt(ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100) * 0.01f));
 
         // 敵の波動を上げるが上限に達してないとき
-        if (ControllerCodeBattle.eventid == 2012 && ControllerCodeBattle.calced == 2 && TEST <= 9998)
+        if (ControllerCodeBattle.eventid == 2012 && ControllerCodeBattle.calced == 2 && chargedAttack <= 9998)
         {
             // 「敵の波動がn上昇！」
             word = ControllerCodeBattle.EnemyName + "の波動が " + Mathf.RoundToInt(ControllerCodeBattle.EnemyAttackNow * ((ControllerCodeBattle.EnemyChargeNow - 100) * 0.01f)) + " 上昇！";
@@ -452,7 +446,7 @@ public class InfoTextCodeBattle : MonoBehaviour {
         }
 
         // 敵の波動を上げると上限を超えるとき
-        if (ControllerCodeBattle.eventid == 2012 && ControllerCodeBattle.calced == 2 && TEST >= 9999 && ControllerCodeBattle.EnemyAttackNow < 9999)
+        if (ControllerCodeBattle.eventid == 2012 && ControllerCodeBattle.calced == 2 && chargedAttack >= 9999 && ControllerCodeBattle.EnemyAttackNow < 9999)
         {
             // 「敵の波動が（ここまで無理矢理あげる数）上昇！」
             word = ControllerCodeBattle.EnemyName + "の波動が " + (9999 - ControllerCodeBattle.EnemyAttackNow) + " 上昇！";
