@@ -18,8 +18,7 @@ public class AudioControllerBattle : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		DontDestroyOnLoad(this);
-		// ControllerCodeBattle is only found when starting in battle_1; Update reads it before the
-		// scene check.
+		// ControllerCodeBattle is only found when starting in battle_1; Update reads it only there.
 		if(SceneManager.GetActiveScene().name=="battle_1"){
 			BattleController = GameObject.Find ("BattleController");
 			ControllerCodeBattle = BattleController.GetComponent<ControllerCodeBattle> ();
@@ -47,10 +46,6 @@ public class AudioControllerBattle : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
-		//マックスHPの25％
-		int PlayerHpApproach = Mathf.RoundToInt(ControllerCodeBattle.PlayerHpBase*0.25f);
-		int EnemyHpApproach = Mathf.RoundToInt(ControllerCodeBattle.EnemyHpBase*0.25f);
 
 		if(SceneManager.GetActiveScene().name!="battle_1"){
 			if(SceneManager.GetActiveScene ().name!="result_1"){

@@ -16,9 +16,7 @@ public class NewsController : MonoBehaviour
 	void Start ()
 	{
 		this.GetComponent<Text> ().color = new Color(127f / 255f, 127f / 255f, 127f / 255f, 255f);
-		string st;
-		st = string.Empty;
-		GetComponent<Text> ().text = st;
+		GetComponent<Text> ().text = string.Empty;
 	}
 	
 	// Update is called once per frame
