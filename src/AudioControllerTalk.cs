@@ -9,7 +9,6 @@ public class AudioControllerTalk : MonoBehaviour
 	public AudioClip[] musics;
 		
 	private AudioSource AudioSource;
-	private int playingNow;
 	
 	// Use this for initialization
 	void Start ()

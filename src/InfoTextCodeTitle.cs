@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using System;
-
 /// <summary>
 /// Shows a help line for the current selection; values with no match keep the previous text.
 /// </summary>

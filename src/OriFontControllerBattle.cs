@@ -237,7 +237,7 @@ public class OriFontControllerBattle : MonoBehaviour
             // Width is snapped to 1/128 steps, since 0.0078125 is 1/128. Example: 37 of 120 HP
             // gives 37/120*128 = 39.47, rounded to 39, scale 0.3047. A zero PlayerHpBase makes the
             // float division yield infinity or NaN rather than throw.
-            sca.x = Mathf.Round((float)ControllerCodeBattle.PlayerHpNow / (float)ControllerCodeBattle.PlayerHpBase * 128) * 0.0078125f;
+            sca.x = Mathf.Round((float)ControllerCodeBattle.PlayerHpNow / ControllerCodeBattle.PlayerHpBase * 128) * 0.0078125f;
             if (sca.x >= 0)
             {
                 transform.localScale = sca;
@@ -253,7 +253,7 @@ public class OriFontControllerBattle : MonoBehaviour
         {
             sca = transform.localScale;
             // Same 1/128 snapping as the player bar, using enemy values.
-            sca.x = Mathf.Round((float)ControllerCodeBattle.EnemyHpNow / (float)ControllerCodeBattle.EnemyHpBase * 128) * 0.0078125f;
+            sca.x = Mathf.Round((float)ControllerCodeBattle.EnemyHpNow / ControllerCodeBattle.EnemyHpBase * 128) * 0.0078125f;
             if (sca.x >= 0)
             {
                 transform.localScale = sca;

@@ -9,7 +9,6 @@ public class ResultGraphics : MonoBehaviour {
 	public Sprite[] image;
 	SpriteRenderer SpriteRenderer;
 	public AudioClip[] se;
-	AudioSource AudioSource;
 
 	void Start () {	
 		SpriteRenderer = gameObject.GetComponent<SpriteRenderer> ();
