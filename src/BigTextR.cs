@@ -16,18 +16,18 @@ using UnityEngine.UI;
 
 
 
-		private int sv1;
-		private int sv2;
-		private int sv3;
-		private int sv4;
-		private int sv5;
-		private int sv6;
-		private int sv7;
-		private int sv8;
-		private int sv9;
-		private int sv10;
-		private int sv11;
-		private int sv12;
+		private int day1;
+		private int story1;
+		private int money1;
+		private int playTime1;
+		private int day2;
+		private int story2;
+		private int money2;
+		private int playTime2;
+		private int day3;
+		private int story3;
+		private int money3;
+		private int playTime3;
 
 
 
@@ -82,29 +82,29 @@ using UnityEngine.UI;
 
 			// These are read from PlayerPrefs on every frame, even when the save screen is not
 			// shown; a missing key reads as 0.
-			sv1=PlayerPrefs.GetInt("Day1");
-			sv2=PlayerPrefs.GetInt("Story1");
-			sv3=PlayerPrefs.GetInt("Money1");
-			sv4=PlayerPrefs.GetInt("PlayTime1");
+			day1=PlayerPrefs.GetInt("Day1");
+			story1=PlayerPrefs.GetInt("Story1");
+			money1=PlayerPrefs.GetInt("Money1");
+			playTime1=PlayerPrefs.GetInt("PlayTime1");
 
-			sv5=PlayerPrefs.GetInt("Day2");
-			sv6=PlayerPrefs.GetInt("Story2");
-			sv7=PlayerPrefs.GetInt("Money2");
-			sv8=PlayerPrefs.GetInt("PlayTime2");
+			day2=PlayerPrefs.GetInt("Day2");
+			story2=PlayerPrefs.GetInt("Story2");
+			money2=PlayerPrefs.GetInt("Money2");
+			playTime2=PlayerPrefs.GetInt("PlayTime2");
 
-			sv9=PlayerPrefs.GetInt("Day3");
-			sv10=PlayerPrefs.GetInt("Story3");
-			sv11=PlayerPrefs.GetInt("Money3");
-			sv12=PlayerPrefs.GetInt("PlayTime3");
+			day3=PlayerPrefs.GetInt("Day3");
+			story3=PlayerPrefs.GetInt("Story3");
+			money3=PlayerPrefs.GetInt("Money3");
+			playTime3=PlayerPrefs.GetInt("PlayTime3");
 
 			// Day and story values are clamped to 0 for display; money and play time are shown as
 			// stored.
-			if(sv1<0){sv1=0;}
-			if(sv2<0){sv2=0;}
-			if(sv5<0){sv5=0;}
-			if(sv6<0){sv6=0;}
-			if(sv9<0){sv9=0;}
-			if(sv10<0){sv10=0;}
+			if(day1<0){day1=0;}
+			if(story1<0){story1=0;}
+			if(day2<0){day2=0;}
+			if(story2<0){story2=0;}
+			if(day3<0){day3=0;}
+			if(story3<0){story3=0;}
 
 
 			if (ControllerCodeMenu.selected >= 7000 && ControllerCodeMenu.selected < 8000) {
@@ -113,7 +113,7 @@ using UnityEngine.UI;
 				// Play time is in seconds and is split into h:mm:ss digit by digit, with two hour
 				// digits; for example, 3725 gives 01:02:05. Above 359999 seconds the hour field
 				// grows to three digits.
-				GetComponent<Text> ().text = "\n\n\n         " + "第" + sv1 + "日" + "  " + "第" + sv2 + "話" + "\n         " + "残金" + sv3 + "円" + "  " + sv4 / 36000 + (sv4 % 36000) / 3600 + ":" + (sv4 % 3600) / 600 + (sv4 % 600) / 60 + ":" + (sv4 % 60) / 10 + sv4 % 10 + "\n         " + "第" + sv5 + "日" + "  " + "第" + sv6 + "話" + "\n         " + "残金" + sv7 + "円" + "  " + sv8 / 36000 + (sv8 % 36000) / 3600 + ":" + (sv8 % 3600) / 600 + (sv8 % 600) / 60 + ":" + (sv8 % 60) / 10 + sv8 % 10 + "\n         " + "第" + sv9 + "日" + "  " + "第" + sv10 + "話" + "\n         " + "残金" + sv11 + "円" + "  " + sv12 / 36000 + (sv12 % 36000) / 3600 + ":" + (sv12 % 3600) / 600 + (sv12 % 600) / 60 + ":" + (sv12 % 60) / 10 + sv12 % 10;
+				GetComponent<Text> ().text = "\n\n\n         " + "第" + day1 + "日" + "  " + "第" + story1 + "話" + "\n         " + "残金" + money1 + "円" + "  " + playTime1 / 36000 + (playTime1 % 36000) / 3600 + ":" + (playTime1 % 3600) / 600 + (playTime1 % 600) / 60 + ":" + (playTime1 % 60) / 10 + playTime1 % 10 + "\n         " + "第" + day2 + "日" + "  " + "第" + story2 + "話" + "\n         " + "残金" + money2 + "円" + "  " + playTime2 / 36000 + (playTime2 % 36000) / 3600 + ":" + (playTime2 % 3600) / 600 + (playTime2 % 600) / 60 + ":" + (playTime2 % 60) / 10 + playTime2 % 10 + "\n         " + "第" + day3 + "日" + "  " + "第" + story3 + "話" + "\n         " + "残金" + money3 + "円" + "  " + playTime3 / 36000 + (playTime3 % 36000) / 3600 + ":" + (playTime3 % 3600) / 600 + (playTime3 % 600) / 60 + ":" + (playTime3 % 60) / 10 + playTime3 % 10;
 
 
 			}
