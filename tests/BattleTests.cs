@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4 battle to a result, J5 surrender, J6 time-out.</summary>
+/// <summary>A battle to its result, surrender and time-out.</summary>
 public class BattleTests
 {
 	static ControllerCodeBattle Battle => Play.Battle;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J9 menu hub, J10 shop, J11 equip, J12 status, J13 wishes, J14 training, J17 back to title.</summary>
+/// <summary>Menu hub, shop, equip, status, wishes, training and back to title.</summary>
 public class MenuTests
 {
 	static ControllerCodeMenu Menu => GameObject.Find("MenuController").GetComponent<ControllerCodeMenu>();

@@ -1,7 +1,7 @@
 using System.Net;
 using Xunit;
 
-/// <summary>J7 result and continue, J8 share a result.</summary>
+/// <summary>Result and continue, and sharing a result.</summary>
 public class ResultTests
 {
 	static Play Result(int story, int winorLose, int winLevel, int popular, int money)

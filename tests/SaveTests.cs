@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J15 save to a slot, J16 load it from the title in a new run.</summary>
+/// <summary>Save to a slot, then load it from the title in a new run.</summary>
 public class SaveTests
 {
 	/// <summary>Every field of the game's state but the battle outcome, which is not saved.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3 story talk.</summary>
+/// <summary>Story talk.</summary>
 public class TalkTests
 {
 	static ControllerCodeTalk Talk => GameObject.Find("TalkController").GetComponent<ControllerCodeTalk>();

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 title screen, J2 new game, J18 wipe, click spark and play time.</summary>
+/// <summary>Title screen, new game, scene wipe, click spark and play time.</summary>
 public class TitleTests
 {
 	[Fact]
