@@ -417,8 +417,8 @@ public class InfoTextCodeBattle : MonoBehaviour {
         {
             // 「敵がアキラに（n）のダメージ！」
             word = "アキラに " + ControllerCodeBattle.EnemyAttackNow + " のダメージ！";
-            // This mirrors the player reset at 263: the enemy's boosted attack counts for a single
-            // hit.
+            // This mirrors the player reset in event 1011: the enemy's boosted attack counts for a
+            // single hit.
             ControllerCodeBattle.EnemyAttackNow = ControllerCodeBattle.EnemyAttackBase;
             ControllerCodeBattle.calced = 101;
         }
